@@ -528,5 +528,10 @@ namespace OblivionCalculator{
 		}
 
 		public string[,] skills;
+
+		[STAThread]
+		static void Main(){
+			Application.Run(new calc());
+		}
 	}
 }
