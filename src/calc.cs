@@ -229,7 +229,7 @@ namespace OblivionCalculator{
 					double ExpNeed_sofar;
 					ExpNeed_sofar = 1.25 * Math.Pow(0.35 * i, 1.5);
 					// base
-					if (i <= int.Parse(nmrStart.Value.ToString())) {
+					if (i <= int.Parse(nmrStart.Value.ToString()) - 1) {
 						expbase0 = expbase0 + ExpNeed_sofar;
 					}
 					if (i <= int.Parse(nmrTarget.Value.ToString()) - 1) {

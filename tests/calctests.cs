@@ -20,6 +20,16 @@ namespace OblivionCalculator.Tests{
 			return (T)form.Controls.Find(name, true).Single();
 		}
 
+		// Sets the controls as a user would, in the order given, and returns the label's text.
+		static string actions(calc form, int skill, int start, int target, bool major, bool specialty){
+			find<ComboBox>(form, "cboSkills").SelectedIndex = skill;
+			find<NumericUpDown>(form, "nmrStart").Value = start;
+			find<NumericUpDown>(form, "nmrTarget").Value = target;
+			find<CheckBox>(form, "chkMajor").Checked = major;
+			find<CheckBox>(form, "chkSpecialty").Checked = specialty;
+			return find<Label>(form, "lblCalc").Text;
+		}
+
 		[Fact]
 		public void window_shows_the_experience_table(){
 			using (calc form = new calc()){
@@ -63,6 +73,40 @@ namespace OblivionCalculator.Tests{
 				Assert.True(modal);
 				Assert.Equal(DialogResult.OK, shown.DialogResult);
 				Assert.False(shown.Visible);
+			}
+		}
+
+		[Fact]
+		public void actions_to_reach_a_target_level(){
+			using (calc form = new calc()){
+				string text = actions(form, 2, 10, 20, true, false);
+				Assert.Contains("create 17 potions to reach level 20 in Alchemy (Create Potion)", text);
+				Assert.Contains("gain 87.01 EXP", text);
+			}
+		}
+
+		// The levels counted are the current one up to the one below the target; each box scales the EXP.
+		[Theory]
+		[InlineData(0, 5, 6, false, false, "jump 10 times", "gain 2.89 EXP")]
+		[InlineData(2, 10, 20, false, true, "create 22 potions", "gain 108.77 EXP")]
+		[InlineData(2, 10, 20, true, true, "create 13 potions", "gain 65.26 EXP")]
+		public void levels_and_boxes_set_the_exp(int skill, int start, int target, bool major, bool specialty, string action, string exp){
+			using (calc form = new calc()){
+				string text = actions(form, skill, start, target, major, specialty);
+				Assert.Contains(action, text);
+				Assert.Contains(exp, text);
+			}
+		}
+
+		[Fact]
+		public void current_level_lifts_the_target(){
+			using (calc form = new calc()){
+				NumericUpDown target = find<NumericUpDown>(form, "nmrTarget");
+				target.Value = 20;
+				find<NumericUpDown>(form, "nmrStart").Value = 30;
+				Assert.Equal(30, target.Minimum);
+				Assert.Equal(30, target.Value);
+				Assert.Contains("gain 0 EXP to reach level 30", find<Label>(form, "lblCalc").Text);
 			}
 		}
 	}
