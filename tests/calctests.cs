@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using OblivionCalculator;
 using Xunit;
 
 // WinForms under Mono wants one test at a time.
