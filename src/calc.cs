@@ -222,7 +222,7 @@ namespace OblivionCalculator{
 					}
 				} // foreach
 
-				double expreward0 = double.Parse(skills[index, 1]);
+				double expreward0 = double.Parse(skills[index, 1], System.Globalization.CultureInfo.InvariantCulture);
 				double expbase0 = 0.0, expbase1 = 0.0;
 
 				for (int i = 0; i <= 100; i++) {
@@ -260,8 +260,8 @@ namespace OblivionCalculator{
 				calcamount = skills[index, 2];
 				// replace [x] with amount
 				string lvlupaction;
-				// Math.Round(x, 0) rounds halves to even, so 2.5 actions shows as 2.
-				lvlupaction = calcamount.Replace("[x]", Math.Round(calcProcess, 0).ToString());
+				// Rounded up, so the shown number of actions reaches the target.
+				lvlupaction = calcamount.Replace("[x]", Math.Ceiling(calcProcess).ToString());
 
 				// output
 				lblCalc.Text = "You need to " + lvlupaction + " to reach level " + nmrTarget.Value + " in " + skills[index, 0] + ".\r\nYou need to gain " + Math.Round(EXPrequired, 2).ToString() + " EXP to reach level " + nmrTarget.Value + ", at " + skills[index, 1] + " EXP per action.";
@@ -525,6 +525,7 @@ namespace OblivionCalculator{
 			e.Cancel = true;
 			about about = new about();
 			about.ShowDialog();
+			about.Dispose();
 		}
 
 		public string[,] skills;

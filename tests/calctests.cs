@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -79,8 +80,16 @@ namespace OblivionCalculator.Tests{
 		public void actions_to_reach_a_target_level(){
 			using (calc form = new calc()){
 				string text = actions(form, 2, 10, 20, true, false);
-				Assert.Contains("create 17 potions to reach level 20 in Alchemy (Create Potion)", text);
+				Assert.Contains("create 18 potions to reach level 20 in Alchemy (Create Potion)", text);
 				Assert.Contains("gain 87.01 EXP", text);
+				// The per-action EXP is read the same under a comma-decimal locale.
+				CultureInfo culture = CultureInfo.CurrentCulture;
+				CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+				try {
+					Assert.Contains("jump 10 times", actions(form, 0, 5, 6, false, false));
+				} finally {
+					CultureInfo.CurrentCulture = culture;
+				}
 			}
 		}
 
@@ -88,7 +97,7 @@ namespace OblivionCalculator.Tests{
 		[Theory]
 		[InlineData(0, 5, 6, false, false, "jump 10 times", "gain 2.89 EXP")]
 		[InlineData(2, 10, 20, false, true, "create 22 potions", "gain 108.77 EXP")]
-		[InlineData(2, 10, 20, true, true, "create 13 potions", "gain 65.26 EXP")]
+		[InlineData(2, 10, 20, true, true, "create 14 potions", "gain 65.26 EXP")]
 		public void levels_and_boxes_set_the_exp(int skill, int start, int target, bool major, bool specialty, string action, string exp){
 			using (calc form = new calc()){
 				string text = actions(form, skill, start, target, major, specialty);
