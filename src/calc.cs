@@ -142,17 +142,15 @@ namespace OblivionCalculator{
 			InitializeComponent();
 
 			for (int i = 1; i <= 100; i++) {
-				Color grey;
-				grey = Color.CadetBlue;
+				Color grey = Color.CadetBlue;
 				dataGridView1.Rows.Add();
 				// Row i-1 holds level i. Cell indices 0-4 follow the column order given to
 				// AddRange.
 				dataGridView1.Rows[i - 1].Cells[0].Value = i;
 
 				// Base
-				double ExpNeed_base;
 				// Level 10 gives 0.35*10 = 3.5, 3.5^1.5 ≈ 6.548, times 1.25 ≈ 8.19.
-				ExpNeed_base = 1.25 * Math.Pow(0.35 * i, 1.5); 
+				double ExpNeed_base = 1.25 * Math.Pow(0.35 * i, 1.5);
 
 				dataGridView1.Rows[i - 1].Cells[1].Value = Math.Round(ExpNeed_base, 2);
 				// Grey marks levels below 5 for Base, 10 for Specialty, 25 for Major and 30 for
@@ -163,8 +161,7 @@ namespace OblivionCalculator{
 				}
 
 				// Specialty
-				double ExpNeed_Specialty;
-				ExpNeed_Specialty = ExpNeed_base * specvalue;
+				double ExpNeed_Specialty = ExpNeed_base * specvalue;
 				dataGridView1.Rows[i - 1].Cells[2].Value = Math.Round(ExpNeed_Specialty, 2);
 				if (i < 10) {
 					dataGridView1.Rows[i - 1].Cells[2].Style.ForeColor = grey;
@@ -172,8 +169,7 @@ namespace OblivionCalculator{
 				}
 
 				// Major
-				double ExpNeed_Major;
-				ExpNeed_Major = ExpNeed_base * majvalue;
+				double ExpNeed_Major = ExpNeed_base * majvalue;
 				dataGridView1.Rows[i - 1].Cells[3].Value = Math.Round(ExpNeed_Major, 2);
 				if (i < 25) {
 					dataGridView1.Rows[i - 1].Cells[3].Style.ForeColor = grey;
@@ -181,8 +177,7 @@ namespace OblivionCalculator{
 				}
 
 				// Specialty & Major
-				double ExpNeed_SM;
-				ExpNeed_SM = ExpNeed_base * smvalue;
+				double ExpNeed_SM = ExpNeed_base * smvalue;
 				dataGridView1.Rows[i - 1].Cells[4].Value = Math.Round(ExpNeed_SM, 2);
 				if (i < 30) {
 					dataGridView1.Rows[i - 1].Cells[4].Style.ForeColor = grey;
@@ -226,8 +221,7 @@ namespace OblivionCalculator{
 				double expbase0 = 0.0, expbase1 = 0.0;
 
 				for (int i = 0; i <= 100; i++) {
-					double ExpNeed_sofar;
-					ExpNeed_sofar = 1.25 * Math.Pow(0.35 * i, 1.5);
+					double ExpNeed_sofar = 1.25 * Math.Pow(0.35 * i, 1.5);
 					// base
 					if (i <= int.Parse(nmrStart.Value.ToString()) - 1) {
 						expbase0 = expbase0 + ExpNeed_sofar;
@@ -238,8 +232,7 @@ namespace OblivionCalculator{
 				} // for
 
 				// Calculation required progress 
-				double EXPrequired;
-				EXPrequired = expbase1 - expbase0;
+				double EXPrequired = expbase1 - expbase0;
 
 				// Bonus condition
 				if ((chkMajor.Checked == true) && (chkSpecialty.Checked == false)) {
@@ -254,14 +247,9 @@ namespace OblivionCalculator{
 				}
 
 				// action required
-				double calcProcess;
-				calcProcess = EXPrequired / expreward0;
-				string calcamount;
-				calcamount = skills[index, 2];
-				// replace [x] with amount
-				string lvlupaction;
-				// Rounded up, so the shown number of actions reaches the target.
-				lvlupaction = calcamount.Replace("[x]", Math.Ceiling(calcProcess).ToString());
+				double calcProcess = EXPrequired / expreward0;
+				// replace [x] with amount, rounded up so the shown number of actions reaches the target
+				string lvlupaction = skills[index, 2].Replace("[x]", Math.Ceiling(calcProcess).ToString());
 
 				// output
 				lblCalc.Text = "You need to " + lvlupaction + " to reach level " + nmrTarget.Value + " in " + skills[index, 0] + ".\r\nYou need to gain " + Math.Round(EXPrequired, 2).ToString() + " EXP to reach level " + nmrTarget.Value + ", at " + skills[index, 1] + " EXP per action.";
