@@ -217,22 +217,22 @@ namespace OblivionCalculator{
 					}
 				} // foreach
 
-				double expreward0 = double.Parse(skills[index, 1], System.Globalization.CultureInfo.InvariantCulture);
-				double expbase0 = 0.0, expbase1 = 0.0;
+				double expreward = double.Parse(skills[index, 1], System.Globalization.CultureInfo.InvariantCulture);
+				double expstart = 0.0, exptarget = 0.0;
 
 				for (int i = 0; i <= 100; i++) {
-					double ExpNeed_sofar = 1.25 * Math.Pow(0.35 * i, 1.5);
+					double ExpNeed_base = 1.25 * Math.Pow(0.35 * i, 1.5);
 					// base
 					if (i <= int.Parse(nmrStart.Value.ToString()) - 1) {
-						expbase0 = expbase0 + ExpNeed_sofar;
+						expstart = expstart + ExpNeed_base;
 					}
 					if (i <= int.Parse(nmrTarget.Value.ToString()) - 1) {
-						expbase1 = expbase1 + ExpNeed_sofar;
+						exptarget = exptarget + ExpNeed_base;
 					}
 				} // for
 
 				// Calculation required progress 
-				double EXPrequired = expbase1 - expbase0;
+				double EXPrequired = exptarget - expstart;
 
 				// Bonus condition
 				if ((chkMajor.Checked == true) && (chkSpecialty.Checked == false)) {
@@ -247,9 +247,9 @@ namespace OblivionCalculator{
 				}
 
 				// action required
-				double calcProcess = EXPrequired / expreward0;
+				double actions = EXPrequired / expreward;
 				// replace [x] with amount, rounded up so the shown number of actions reaches the target
-				string lvlupaction = skills[index, 2].Replace("[x]", Math.Ceiling(calcProcess).ToString());
+				string lvlupaction = skills[index, 2].Replace("[x]", Math.Ceiling(actions).ToString());
 
 				// output
 				lblCalc.Text = "You need to " + lvlupaction + " to reach level " + nmrTarget.Value + " in " + skills[index, 0] + ".\r\nYou need to gain " + Math.Round(EXPrequired, 2).ToString() + " EXP to reach level " + nmrTarget.Value + ", at " + skills[index, 1] + " EXP per action.";
