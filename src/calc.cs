@@ -149,7 +149,7 @@ namespace OblivionCalculator{
 				dataGridView1.Rows[i - 1].Cells[0].Value = i;
 
 				// Base
-				// Level 10 gives 0.35*10 = 3.5, 3.5^1.5 ≈ 6.548, times 1.25 ≈ 8.19.
+				// Level 10 gives 0.35*10 = 3.5, 3.5^1.5 ≈ 6.548, times 1.25 ≈ 8.18.
 				double ExpNeed_base = 1.25 * Math.Pow(0.35 * i, 1.5);
 
 				dataGridView1.Rows[i - 1].Cells[1].Value = Math.Round(ExpNeed_base, 2);
